@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace GaldaRa
+{
+    public class MyListView : ListView
+    {
+    }
+}
