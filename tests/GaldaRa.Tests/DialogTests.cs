@@ -1,0 +1,143 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static GaldaRa.Tests.TestDevices;
+
+namespace GaldaRa.Tests
+{
+    // the dialogs, opened from the main window's buttons
+    public class DialogTests
+    {
+        public DialogTests()
+        {
+            Reset();
+        }
+
+        private static ListViewItem Row(ListView list, string first, string second)
+        {
+            return list.Items.Cast<ListViewItem>().First(i => i.Text == first && i.SubItems[1].Text == second);
+        }
+
+        // the colour on screen at the middle left of a cell
+        private static Color OnScreen(ListView list, Rectangle cell)
+        {
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            Point pt = list.PointToScreen(new Point(cell.X + 8, cell.Y + cell.Height / 2));
+            using (var bmp = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(pt, Point.Empty, new Size(1, 1));
+                return bmp.GetPixel(0, 0);
+            }
+        }
+
+        [Fact]
+        public void StatusShowsEachReceiveChannelWithItsSourceAndStatus()
+        {
+            DanteConfigForm.SetRxCh_Subscribe(Id("RxB"), 1, "TxA", 2);
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteStatusForm>(Find<Button>(form, "StatusButton").PerformClick, status =>
+                {
+                    var list = Find<ListView>(status, "StatusListView");
+                    Assert.Equal(24, list.Items.Count);
+                    ListViewItem row = Row(list, "RxB", "02");
+                    Assert.Equal("03@TxA", row.SubItems[2].Text);
+                    Assert.Equal(Properties.Resources.check_on.GetPixel(7, 7), OnScreen(list, row.SubItems[3].Bounds));
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void InformationShowsVersionsAddressesAndSpeeds()
+        {
+            DanteConfigForm.SetDanteRedundant(Id("TxA"), 1);
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteInfoForm>(Find<Button>(form, "InfoButton").PerformClick, info =>
+                {
+                    var rows = Find<ListView>(info, "InfoListView").Items.Cast<ListViewItem>()
+                        .ToDictionary(i => i.Text, i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(2).Select(s => s.Text)));
+                    Assert.Equal("2.0.0|TX-12|169.254.1.1|1 Gbps|172.31.1.1|1 Gbps", rows["TxA"]);
+                    Assert.Equal("2.0.0|RX-20|169.254.1.2|100 Mbps||", rows["RxB"]);
+                    Assert.Equal("2.0.0|DUO-4||||", rows["Duo"]);
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void UpgradeReportsProgressAndTheNewFirmware()
+        {
+            string empty = Path.GetTempFileName(), firmware = Path.GetTempFileName();
+            File.WriteAllText(firmware, "5.0.1\nimage\n");
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteUpgradeForm>(Find<Button>(form, "DanteUpgrade").PerformClick, up =>
+                {
+                    ListViewItem row = Row(Find<ListView>(up, "DevListView"), "Duo", "1.0.0");
+                    row.Selected = true;
+                    Find<TextBox>(up, "FileText").Text = empty;
+                    Find<Button>(up, "UpgradeButton").PerformClick();
+                    Assert.Equal("Failed", row.SubItems[2].Text);
+
+                    Find<TextBox>(up, "FileText").Text = firmware;
+                    Find<Button>(up, "UpgradeButton").PerformClick();
+                    PumpUntil(() => row.SubItems[2].Text == "Done");
+                    Assert.Equal("5.0.1", row.SubItems[1].Text);
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfigShowsAndEndsSubscriptions()
+        {
+            DanteConfigForm.SetRxCh_Subscribe(Id("RxB"), 1, "TxA", 2);
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
+                {
+                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                    devices.SelectedIndex = devices.Items.IndexOf("RxB");
+                    var list = Find<ListView>(cfg, "RcvChList");
+                    Assert.Equal("03@TxA", list.Items[1].SubItems[2].Text);
+
+                    list.Items[1].Selected = true;
+                    Find<Button>(cfg, "UnsubscribeBtn").PerformClick();
+                    PumpUntil(() => list.Items[1].SubItems[2].Text == "");
+                    Assert.Equal("", Subscription("RxB", 1));
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfigMakesAMulticastFlowOfTheCheckedChannels()
+        {
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
+                {
+                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                    devices.SelectedIndex = devices.Items.IndexOf("Duo");
+                    Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
+
+                    WhileOpen<DanteMultiFlow>(Find<Button>(cfg, "AddMulticastBtn").PerformClick, dlg =>
+                    {
+                        var channels = Find<CheckedListBox>(dlg, "ChList");
+                        channels.SetItemChecked(0, true);
+                        channels.SetItemChecked(1, true);
+                        Find<Button>(dlg, "OKBtn").PerformClick();
+                    });
+                    var flows = Find<ListBox>(cfg, "SndFlowLst");
+                    PumpUntil(() => flows.Items.Count == 1);
+                    Assert.Equal("Multicast Flow 1:   01,02", flows.Items[0]);
+                });
+                form.Close();
+            }
+        }
+    }
+}
