@@ -129,7 +129,7 @@ namespace GaldaRa
             if (IsGroupStatus(i, mod))
                 return bChGroup;
 
-            if (!bChGroup)
+            if (bChGroup)
             {
                 int k = GetChGroupNo(i, mod) + 1;
 

@@ -307,6 +307,10 @@ namespace GaldaRa
         // 修改设备名字
         public void ChangeDevName(String name,String newname)
         {
+            foreach (DanteDevGroup node in m_NodeArray)
+            {
+                node.ChangeDevName(name, newname);
+            }
         }
 
         public void DevChRouteSrcChanged(UInt32 nID)

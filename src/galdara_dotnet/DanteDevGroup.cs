@@ -793,7 +793,7 @@ namespace GaldaRa
                     if (destDev.Length <= 0)
                         continue;
 
-                    if (pForm.Name == destDev)                      /* local device */
+                    if (pForm.Name != destDev)                      /* not the source device */
                     {
                         continue;
                     }

@@ -23,7 +23,7 @@ namespace GaldaRa.Tests
         // the colour on screen at the middle left of a cell
         private static Color OnScreen(ListView list, Rectangle cell)
         {
-            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            Settle();
             Point pt = list.PointToScreen(new Point(cell.X + 8, cell.Y + cell.Height / 2));
             using (var bmp = new Bitmap(1, 1))
             {

@@ -61,5 +61,58 @@ namespace GaldaRa.Tests
                 form.Close();
             }
         }
+
+        private static DanteDevForm Matrix(Form form, string rx, string tx)
+        {
+            return Find<Control>(form, "RoutePanel2").Controls.OfType<DanteDevForm>().First(f => f.rxName == rx && f.Name == tx);
+        }
+
+        [Fact]
+        public void RouteNotificationLeavesTheStatusOnTheSourceDevice()
+        {
+            using (var form = OpenRouteForm())
+            {
+                DanteDevChannel ch = Dev(Tree(form, true), "RxB").Controls.OfType<DanteDevChannel>().First(c => c.Channel == 0);
+
+                Dev(Tree(form, true), "RxB").FormStatusChanged(0, 1, "TxA");
+                PumpUntil(() => ch.GetChSrcStatus() == 1);
+
+                Assert.Equal(1, Matrix(form, "RxB", "TxA").GetStatus(0, 1));
+                Assert.Equal(0, Matrix(form, "RxB", "Duo").GetStatus(0, 1));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MatrixShowsTheRowsOfTheReceiversTree()
+        {
+            using (var form = OpenRouteForm())
+            {
+                DanteDevGroup rx = Dev(Tree(form, true), "RxB");
+
+                // expand the device: its two channel groups stay collapsed
+                rx.bExtended = true;
+                rx.OnGroupChanged();
+                Settle();
+
+                Assert.Equal(3 * 16, rx.Height);
+                Assert.Equal(rx.Height, Matrix(form, "RxB", "TxA").Height);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void RenameReachesBothTreesAndTheDeviceMatrix()
+        {
+            using (var form = OpenRouteForm())
+            {
+                form.DanteDevNameChanged("Duo", "Duo-X");
+
+                Assert.NotNull(Dev(Tree(form, true), "Duo-X"));
+                Assert.NotNull(Dev(Tree(form, false), "Duo-X"));
+                Assert.Equal("Duo-X", Matrix(form, "Duo", "Duo-X").Name);
+                form.Close();
+            }
+        }
     }
 }

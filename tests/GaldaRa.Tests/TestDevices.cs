@@ -64,6 +64,16 @@ namespace GaldaRa.Tests
             }
         }
 
+        // lets the windows take their messages and paint
+        public static void Settle()
+        {
+            for (int i = 0; i < 30; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         public static DanteRouteForm OpenRouteForm()
         {
             var form = new DanteRouteForm();

@@ -478,7 +478,7 @@ namespace GaldaRa
                 strQuest = "Renaming a device breaks existing audio routers from this device to other devices. Are you sure you want to rename " + oldName + " to " + newName + "?";
                 if (DialogResult.OK == MessageBox.Show(strQuest, "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
                 {
-                    SetDanteDeviceName(nID, newName);
+                    if (SetDanteDeviceName(nID, newName) > 0) pRouteForm.DanteDevNameChanged(oldName, newName);
                 }
             }
         }
