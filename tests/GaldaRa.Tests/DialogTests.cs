@@ -1,6 +1,8 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using static GaldaRa.Tests.TestDevices;
@@ -30,6 +32,31 @@ namespace GaldaRa.Tests
                 using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(pt, Point.Empty, new Size(1, 1));
                 return bmp.GetPixel(0, 0);
             }
+        }
+
+        private static Point Middle(Control control, Rectangle rc)
+        {
+            return control.PointToScreen(new Point(rc.X + rc.Width / 2, rc.Y + rc.Height / 2));
+        }
+
+        // what a user does with the mouse and the keyboard, played by xdotool
+        private static void User(string actions)
+        {
+            using (var xdotool = Process.Start(new ProcessStartInfo("xdotool", actions) { UseShellExecute = false }))
+                PumpUntil(() => xdotool.HasExited);
+            Settle();
+        }
+
+        private static void ClickAt(Point pt, string then)
+        {
+            User($"mousemove {pt.X} {pt.Y} click 1 sleep 0.3 {then}");
+        }
+
+        private static string ChannelName(string dev, int tx, int ch)
+        {
+            var sb = new StringBuilder(256);
+            DanteConfigForm.GetDanteDevRtxName(Id(dev), tx, ch, sb, 255);
+            return sb.ToString();
         }
 
         [Fact]
@@ -135,6 +162,63 @@ namespace GaldaRa.Tests
                     var flows = Find<ListBox>(cfg, "SndFlowLst");
                     PumpUntil(() => flows.Items.Count == 1);
                     Assert.Equal("Multicast Flow 1:   01,02", flows.Items[0]);
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfigRenamesChannelsInPlaceOnReturn()
+        {
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
+                {
+                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                    devices.SelectedIndex = devices.Items.IndexOf("Duo");
+                    var rcv = Find<ListView>(cfg, "RcvChList");
+                    Rectangle cell = rcv.Items[1].SubItems[0].Bounds;
+                    ClickAt(Middle(rcv, cell), "");
+                    TextBox editor = rcv.Parent.Controls.OfType<TextBox>().Single(t => t.Visible);
+                    Assert.Equal(editor.BackColor.ToArgb(), OnScreen(rcv, new Rectangle(cell.X + cell.Width / 2, cell.Y, 8, cell.Height)).ToArgb());
+                    User("type Kick");
+                    User("key Return");
+                    Assert.Equal("Kick", ChannelName("Duo", 0, 1));
+
+                    Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
+                    Settle();
+                    var snd = Find<ListView>(cfg, "SndChList");
+                    ClickAt(Middle(snd, snd.Items[2].SubItems[2].Bounds), "type Vox");
+                    User("key Return");
+                    Assert.Equal("Vox", ChannelName("Duo", 1, 2));
+                });
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfigSubscribesByDragAndDropAndUnsubscribesWithDelete()
+        {
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
+                {
+                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                    devices.SelectedIndex = devices.Items.IndexOf("RxB");
+                    var tree = Find<TreeView>(cfg, "SndChTree");
+                    TreeNode txa = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "TxA");
+                    txa.ExpandAll();
+                    Settle();
+                    var list = Find<ListView>(cfg, "RcvChList");
+                    Point from = Middle(tree, txa.Nodes[0].Nodes[2].Bounds), to = Middle(list, list.Items[1].SubItems[2].Bounds);
+                    User($"mousemove {from.X} {from.Y} mousedown 1 sleep 0.2 mousemove {from.X - 20} {from.Y} sleep 0.2 " +
+                         $"mousemove {to.X} {to.Y + 6} sleep 0.2 mousemove {to.X} {to.Y} sleep 0.3 mouseup 1");
+                    PumpUntil(() => list.Items[1].SubItems[2].Text == "03@TxA");
+                    Assert.Equal("03@TxA", Subscription("RxB", 1));
+
+                    ClickAt(to, "key Delete");
+                    PumpUntil(() => list.Items[1].SubItems[2].Text == "");
+                    Assert.Equal("", Subscription("RxB", 1));
                 });
                 form.Close();
             }

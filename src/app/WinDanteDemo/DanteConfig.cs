@@ -1393,6 +1393,11 @@ namespace GaldaRa
                 }
                 if (nWidth > 0) rc0 = new Rectangle(rc.Left, rc.Top, nWidth, rc.Height);
             }
+            else
+            {
+                rc0 = rc;
+                nWidth = rc.Width;
+            }
             //Inspection within the row list
             if (mpos.X < rc0.Left || mpos.X > rc0.Right) return;
             if (mpos.Y < rc0.Top) return;
@@ -1435,8 +1440,10 @@ namespace GaldaRa
             if (m_EditBox == null) return;
             //Temporarily hide, modify the status of parents to get refreshed, then display the display
             m_EditBox.Visible = false;
-            m_EditBox.Parent = lv;
+            m_EditBox.Parent = lv.Parent;
+            rc.Offset(lv.Location);
             m_EditBox.Bounds = rc;
+            m_EditBox.BringToFront();
             m_EditBox.Text = lt.Text;
             m_EditBox.MaxLength = 31;
             m_EditBox.Visible = true;
@@ -1478,7 +1485,7 @@ namespace GaldaRa
                 t.Visible = false;
             }
             if (e.KeyCode == Keys.Return)//Pop changes
-                t.Visible = false;
+                CHNameEdit_Leave(t, e);
         }
     }
 }
