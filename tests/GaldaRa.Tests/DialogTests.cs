@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -37,6 +38,21 @@ namespace GaldaRa.Tests
         private static Point Middle(Control control, Rectangle rc)
         {
             return control.PointToScreen(new Point(rc.X + rc.Width / 2, rc.Y + rc.Height / 2));
+        }
+
+        // opens the configuration dialog from the main window's button, selects the device and drives the dialog
+        private static void WhileConfigOpen(string device, Action<DanteConfigForm> drive)
+        {
+            using (var form = OpenRouteForm())
+            {
+                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
+                {
+                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                    devices.SelectedIndex = devices.Items.IndexOf(device);
+                    drive(cfg);
+                });
+                form.Close();
+            }
         }
 
         // what a user does with the mouse and the keyboard, played by xdotool
@@ -123,105 +139,81 @@ namespace GaldaRa.Tests
         public void ConfigShowsAndEndsSubscriptions()
         {
             DanteConfigForm.SetRxCh_Subscribe(Id("RxB"), 1, "TxA", 2);
-            using (var form = OpenRouteForm())
+            WhileConfigOpen("RxB", cfg =>
             {
-                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
-                {
-                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
-                    devices.SelectedIndex = devices.Items.IndexOf("RxB");
-                    var list = Find<ListView>(cfg, "RcvChList");
-                    Assert.Equal("03@TxA", list.Items[1].SubItems[2].Text);
+                var list = Find<ListView>(cfg, "RcvChList");
+                Assert.Equal("03@TxA", list.Items[1].SubItems[2].Text);
 
-                    list.Items[1].Selected = true;
-                    Find<Button>(cfg, "UnsubscribeBtn").PerformClick();
-                    PumpUntil(() => list.Items[1].SubItems[2].Text == "");
-                    Assert.Equal("", Subscription("RxB", 1));
-                });
-                form.Close();
-            }
+                list.Items[1].Selected = true;
+                Find<Button>(cfg, "UnsubscribeBtn").PerformClick();
+                PumpUntil(() => list.Items[1].SubItems[2].Text == "");
+                Assert.Equal("", Subscription("RxB", 1));
+            });
         }
 
         [Fact]
         public void ConfigMakesAMulticastFlowOfTheCheckedChannels()
         {
-            using (var form = OpenRouteForm())
+            WhileConfigOpen("Duo", cfg =>
             {
-                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
-                {
-                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
-                    devices.SelectedIndex = devices.Items.IndexOf("Duo");
-                    Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
+                Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
 
-                    WhileOpen<DanteMultiFlow>(Find<Button>(cfg, "AddMulticastBtn").PerformClick, dlg =>
-                    {
-                        var channels = Find<CheckedListBox>(dlg, "ChList");
-                        channels.SetItemChecked(0, true);
-                        channels.SetItemChecked(1, true);
-                        Find<Button>(dlg, "OKBtn").PerformClick();
-                    });
-                    var flows = Find<ListBox>(cfg, "SndFlowLst");
-                    PumpUntil(() => flows.Items.Count == 1);
-                    Assert.Equal("Multicast Flow 1:   01,02", flows.Items[0]);
+                WhileOpen<DanteMultiFlow>(Find<Button>(cfg, "AddMulticastBtn").PerformClick, dlg =>
+                {
+                    var channels = Find<CheckedListBox>(dlg, "ChList");
+                    channels.SetItemChecked(0, true);
+                    channels.SetItemChecked(1, true);
+                    Find<Button>(dlg, "OKBtn").PerformClick();
                 });
-                form.Close();
-            }
+                var flows = Find<ListBox>(cfg, "SndFlowLst");
+                PumpUntil(() => flows.Items.Count == 1);
+                Assert.Equal("Multicast Flow 1:   01,02", flows.Items[0]);
+            });
         }
 
         [Fact]
         public void ConfigRenamesChannelsInPlaceOnReturn()
         {
-            using (var form = OpenRouteForm())
+            WhileConfigOpen("Duo", cfg =>
             {
-                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
-                {
-                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
-                    devices.SelectedIndex = devices.Items.IndexOf("Duo");
-                    var rcv = Find<ListView>(cfg, "RcvChList");
-                    Rectangle cell = rcv.Items[1].SubItems[0].Bounds;
-                    ClickAt(Middle(rcv, cell), "");
-                    TextBox editor = rcv.Parent.Controls.OfType<TextBox>().Single(t => t.Visible);
-                    Assert.Equal(editor.BackColor.ToArgb(), OnScreen(rcv, new Rectangle(cell.X + cell.Width / 2, cell.Y, 8, cell.Height)).ToArgb());
-                    User("type Kick");
-                    User("key Return");
-                    Assert.Equal("Kick", ChannelName("Duo", 0, 1));
+                var rcv = Find<ListView>(cfg, "RcvChList");
+                Rectangle cell = rcv.Items[1].SubItems[0].Bounds;
+                ClickAt(Middle(rcv, cell), "");
+                TextBox editor = rcv.Parent.Controls.OfType<TextBox>().Single(t => t.Visible);
+                Assert.Equal(editor.BackColor.ToArgb(), OnScreen(rcv, new Rectangle(cell.X + cell.Width / 2, cell.Y, 8, cell.Height)).ToArgb());
+                User("type Kick");
+                User("key Return");
+                Assert.Equal("Kick", ChannelName("Duo", 0, 1));
 
-                    Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
-                    Settle();
-                    var snd = Find<ListView>(cfg, "SndChList");
-                    ClickAt(Middle(snd, snd.Items[2].SubItems[2].Bounds), "type Vox");
-                    User("key Return");
-                    Assert.Equal("Vox", ChannelName("Duo", 1, 2));
-                });
-                form.Close();
-            }
+                Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
+                Settle();
+                var snd = Find<ListView>(cfg, "SndChList");
+                ClickAt(Middle(snd, snd.Items[2].SubItems[2].Bounds), "type Vox");
+                User("key Return");
+                Assert.Equal("Vox", ChannelName("Duo", 1, 2));
+            });
         }
 
         [Fact]
         public void ConfigSubscribesByDragAndDropAndUnsubscribesWithDelete()
         {
-            using (var form = OpenRouteForm())
+            WhileConfigOpen("RxB", cfg =>
             {
-                WhileOpen<DanteConfigForm>(Find<Button>(form, "ConfigButton").PerformClick, cfg =>
-                {
-                    var devices = Find<ComboBox>(cfg, "DanteDevLst");
-                    devices.SelectedIndex = devices.Items.IndexOf("RxB");
-                    var tree = Find<TreeView>(cfg, "SndChTree");
-                    TreeNode txa = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "TxA");
-                    txa.ExpandAll();
-                    Settle();
-                    var list = Find<ListView>(cfg, "RcvChList");
-                    Point from = Middle(tree, txa.Nodes[0].Nodes[2].Bounds), to = Middle(list, list.Items[1].SubItems[2].Bounds);
-                    User($"mousemove {from.X} {from.Y} mousedown 1 sleep 0.2 mousemove {from.X - 20} {from.Y} sleep 0.2 " +
-                         $"mousemove {to.X} {to.Y + 6} sleep 0.2 mousemove {to.X} {to.Y} sleep 0.3 mouseup 1");
-                    PumpUntil(() => list.Items[1].SubItems[2].Text == "03@TxA");
-                    Assert.Equal("03@TxA", Subscription("RxB", 1));
+                var tree = Find<TreeView>(cfg, "SndChTree");
+                TreeNode txa = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "TxA");
+                txa.ExpandAll();
+                Settle();
+                var list = Find<ListView>(cfg, "RcvChList");
+                Point from = Middle(tree, txa.Nodes[0].Nodes[2].Bounds), to = Middle(list, list.Items[1].SubItems[2].Bounds);
+                User($"mousemove {from.X} {from.Y} mousedown 1 sleep 0.2 mousemove {from.X - 20} {from.Y} sleep 0.2 " +
+                     $"mousemove {to.X} {to.Y + 6} sleep 0.2 mousemove {to.X} {to.Y} sleep 0.3 mouseup 1");
+                PumpUntil(() => list.Items[1].SubItems[2].Text == "03@TxA");
+                Assert.Equal("03@TxA", Subscription("RxB", 1));
 
-                    ClickAt(to, "key Delete");
-                    PumpUntil(() => list.Items[1].SubItems[2].Text == "");
-                    Assert.Equal("", Subscription("RxB", 1));
-                });
-                form.Close();
-            }
+                ClickAt(to, "key Delete");
+                PumpUntil(() => list.Items[1].SubItems[2].Text == "");
+                Assert.Equal("", Subscription("RxB", 1));
+            });
         }
     }
 }
