@@ -17,6 +17,11 @@ namespace GaldaRa
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                font2.Dispose();
+                pToolTip.Dispose();
+            }
             base.Dispose(disposing);
         }
 

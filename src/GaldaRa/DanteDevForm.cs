@@ -181,6 +181,7 @@ namespace GaldaRa
 
             SolidBrush brushBg = new SolidBrush(Color.FromArgb(67, 78, 84));
             graphics.FillRectangle(brushBg, 0, 0, this.Size.Width, this.Size.Height);
+            brushBg.Dispose();
 
             if (nFocusIn >= 0)
                 graphics.FillRectangle(Brushes.LightBlue, 0, nFocusIn * hiGap, this.Size.Width, hiGap);

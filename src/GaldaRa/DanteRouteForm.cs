@@ -116,6 +116,8 @@ namespace GaldaRa
             e.Graphics.RotateTransform(-90);
             e.Graphics.DrawString("Dante Transmitters", drawFont, Brushes.White, 0, 0);
             e.Graphics.ResetTransform();
+            drawFont.Dispose();
+            poBrush.Dispose();
         }
 
 
@@ -239,7 +241,7 @@ namespace GaldaRa
                 m_TreeRcv.AddDevForm(pDev.GetDeviceID(), pDev.GetChannelNum(), pDev.GetChGroupMod());
             }
 
-            szRouteForm = new System.Drawing.Size(m_TreeRcv.Size.Height, m_TreeSnd.Size.Width);
+            szRouteForm = new System.Drawing.Size(m_TreeSnd.Size.Width, m_TreeRcv.Size.Height);
 
             m_TreeRcv.FlushDevPos();
             m_TreeSnd.FlushDevPos();
@@ -332,7 +334,7 @@ namespace GaldaRa
         protected void DanteDevTxNameProc(UInt32 nID)
         {
             System.Diagnostics.Debug.WriteLine("  --DanteDevTxNameProc nID={0}", nID);
-            if (nID == 0 || !m_TreeRcv.HaveDev(nID)) // just check the same interface
+            if (nID == 0 || !m_TreeSnd.HaveDev(nID)) // just check the same interface
             {
                 System.Diagnostics.Debug.WriteLine("DanteDevTxNameProc Error! ID={0}\n", nID);
                 return;
@@ -345,7 +347,7 @@ namespace GaldaRa
         }
         protected void DanteDevRebootProc(UInt32 nID, UInt32 param)
         {
-            if (nID == 0 || !m_TreeRcv.HaveDev(nID))    // just check the same interface
+            if (nID == 0 || (!m_TreeRcv.HaveDev(nID) && !m_TreeSnd.HaveDev(nID)))    // just check the same interface
             {
                 System.Diagnostics.Debug.WriteLine("DanteDevRebootProc Error! ID={0}\n", nID);
                 return;
@@ -356,7 +358,7 @@ namespace GaldaRa
 
         protected void DanteDevClrCfgProc(UInt32 nID, UInt32 param)
         {
-            if (nID == 0 || !m_TreeRcv.HaveDev(nID))    // just check the same interface
+            if (nID == 0 || (!m_TreeRcv.HaveDev(nID) && !m_TreeSnd.HaveDev(nID)))    // just check the same interface
             {
                 System.Diagnostics.Debug.WriteLine("DanteDevClrCfgProc Error! ID={0}\n", nID);
                 return;
@@ -367,7 +369,7 @@ namespace GaldaRa
 
         private void DanteDevNetworkProc(UInt32 nID)
         {
-            if (nID == 0 || !m_TreeRcv.HaveDev(nID))    // just check the same interface
+            if (nID == 0 || (!m_TreeRcv.HaveDev(nID) && !m_TreeSnd.HaveDev(nID)))    // just check the same interface
             {
                 System.Diagnostics.Debug.WriteLine("DanteDevNetworkProc Error! ID={0}\n", nID);
                 return;
@@ -378,7 +380,7 @@ namespace GaldaRa
 
         private void DanteDevTxFlowProc(UInt32 nID)
         {
-            if (nID == 0 || !m_TreeRcv.HaveDev(nID))    // just check the same interface
+            if (nID == 0 || !m_TreeSnd.HaveDev(nID))    // just check the same interface
             {
                 System.Diagnostics.Debug.WriteLine("DanteDevTxFlowProc Error! ID={0}\n", nID);
                 return;
@@ -501,6 +503,7 @@ namespace GaldaRa
 
             InfoForm.StartPosition = FormStartPosition.CenterParent;
             InfoForm.ShowDialog();
+            InfoForm.Dispose();
         }
 
         private void StatusButton_Click(object sender, EventArgs e)
@@ -510,6 +513,7 @@ namespace GaldaRa
 
             StatusForm.StartPosition = FormStartPosition.CenterParent;
             StatusForm.ShowDialog();
+            StatusForm.Dispose();
         }
         
         private void ConfigButton_Click(object sender, EventArgs e)
@@ -517,6 +521,7 @@ namespace GaldaRa
             m_ConfigForm = new DanteConfigForm(this);
             m_ConfigForm.StartPosition = FormStartPosition.CenterParent;
             m_ConfigForm.ShowDialog();
+            m_ConfigForm.Dispose();
 
             m_ConfigForm = null;
         }
@@ -565,6 +570,7 @@ namespace GaldaRa
 
             m_UpgradeForm.StartPosition = FormStartPosition.CenterParent;
             m_UpgradeForm.ShowDialog();
+            m_UpgradeForm.Dispose();
 
             m_UpgradeForm = null;
         }

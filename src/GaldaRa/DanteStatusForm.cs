@@ -29,7 +29,8 @@ namespace GaldaRa
             StatusListView.FullRowSelect = true;
             StatusListView.Scrollable = true;
 
-            m_ImgLst = new ImageList();
+            components = new System.ComponentModel.Container();
+            m_ImgLst = new ImageList(components);
             m_ImgLst.ImageSize = new Size(15, 15);
             m_ImgLst.ColorDepth = ColorDepth.Depth24Bit;
             m_ImgLst.Images.Add(GaldaRa.Properties.Resources.check_off);

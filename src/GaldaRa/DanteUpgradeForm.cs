@@ -81,6 +81,7 @@ namespace GaldaRa
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Title = "Dante Firmware File";
             if (dlg.ShowDialog() == DialogResult.OK) FileText.Text = dlg.FileName;
+            dlg.Dispose();
         }
 
         private void UpgradeButton_Click(object sender, EventArgs e)

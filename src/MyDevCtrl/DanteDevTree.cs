@@ -97,6 +97,7 @@ namespace GaldaRa
 
             for(i=0;i<nChannelNum;i++)
             {
+                sb.Clear();
                 nNum = GetDanteDevRtxName(nID, nTx, i, sb, 250);
                 pDev.AddChannel(i, sb.ToString());
             }
@@ -133,6 +134,7 @@ namespace GaldaRa
                 {
                     this.Controls.Remove(node);
                     m_NodeArray.Remove(node);
+                    node.Dispose();
                     FlushDevPos();
 
                     return true;

@@ -101,12 +101,13 @@ namespace GaldaRa
                 if (nNum > 0)
                 {
                     item.Text = sb.ToString();
+                    sb.Clear();
                     GetDanteVerInfo((UInt32)m_DevArray[i], 255, sb, soft, firm, manu, model);
                     item.SubItems.Add(soft.ToString());
                     item.SubItems.Add(sb.ToString());
                     item.SubItems.Add(manu.ToString());
-                    GetDanteNetInfo((UInt32)m_DevArray[i], ptrNetBuf, nNetLen);
-                    TDante_Network p = (TDante_Network)Marshal.PtrToStructure(ptrNetBuf, typeof(TDante_Network));
+                    TDante_Network p = new TDante_Network();
+                    if (GetDanteNetInfo((UInt32)m_DevArray[i], ptrNetBuf, nNetLen) > 0) p = (TDante_Network)Marshal.PtrToStructure(ptrNetBuf, typeof(TDante_Network));
                     if (p.masterSpeed != 0) item.SubItems.Add(MyConvert.IPToString(p.masterIP));
                     else item.SubItems.Add("");
                     ListViewItem.ListViewSubItem ss = item.SubItems.Add(MyConvert.UInt32ToSpeed(p.masterSpeed));

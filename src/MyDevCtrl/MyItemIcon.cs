@@ -17,6 +17,7 @@ namespace GaldaRa
             }
 
             ListViewItem.ListViewSubItem sub = lv.Items[row].SubItems[col];
+            (sub.Tag as Image)?.Dispose();
             sub.Tag = imgs.Images[index];
             lv.Invalidate(sub.Bounds);
         }

@@ -15,7 +15,7 @@ namespace GaldaRa
             get { return m_SelectedNodes; }
             set
             {
-                ClearAllSel();
+                foreach (TreeNode node in m_SelectedNodes) ShowSel(node, false);
                 m_SelectedNodes = value;
                 foreach (TreeNode node in m_SelectedNodes) ShowSel(node, true);
             }

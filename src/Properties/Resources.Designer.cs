@@ -37,80 +37,81 @@ namespace GaldaRa.Properties {
             }
         }
 
+        // each image is read once and kept: the controls draw them on every paint
+        private static System.Collections.Generic.Dictionary<string, System.Drawing.Bitmap> bitmaps = new System.Collections.Generic.Dictionary<string, System.Drawing.Bitmap>();
+
+        private static System.Drawing.Bitmap GetBitmap(string name) {
+            System.Drawing.Bitmap bmp;
+            if (!bitmaps.TryGetValue(name, out bmp)) {
+                bmp = (System.Drawing.Bitmap)ResourceManager.GetObject(name, resourceCulture);
+                bitmaps[name] = bmp;
+            }
+            return bmp;
+        }
+
         internal static System.Drawing.Bitmap devnode01 {
             get {
-                object obj = ResourceManager.GetObject("devnode01", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("devnode01");
             }
         }
 
         internal static System.Drawing.Bitmap devnode02 {
             get {
-                object obj = ResourceManager.GetObject("devnode02", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("devnode02");
             }
         }
 
         internal static System.Drawing.Bitmap devnode03 {
             get {
-                object obj = ResourceManager.GetObject("devnode03", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("devnode03");
             }
         }
 
         internal static System.Drawing.Bitmap devnode04 {
             get {
-                object obj = ResourceManager.GetObject("devnode04", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("devnode04");
             }
         }
 
         internal static System.Drawing.Bitmap check_on {
             get {
-                object obj = ResourceManager.GetObject("check_on", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_on");
             }
         }
 
         internal static System.Drawing.Bitmap check_off {
             get {
-                object obj = ResourceManager.GetObject("check_off", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_off");
             }
         }
 
         internal static System.Drawing.Bitmap check_dev {
             get {
-                object obj = ResourceManager.GetObject("check_dev", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_dev");
             }
         }
 
         internal static System.Drawing.Bitmap check_mid {
             get {
-                object obj = ResourceManager.GetObject("check_mid", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_mid");
             }
         }
 
         internal static System.Drawing.Bitmap check_peak {
             get {
-                object obj = ResourceManager.GetObject("check_peak", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_peak");
             }
         }
 
         internal static System.Drawing.Bitmap check_bad {
             get {
-                object obj = ResourceManager.GetObject("check_bad", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_bad");
             }
         }
 
         internal static System.Drawing.Bitmap check_bas {
             get {
-                object obj = ResourceManager.GetObject("check_bas", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return GetBitmap("check_bas");
             }
         }
     }

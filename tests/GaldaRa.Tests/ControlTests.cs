@@ -28,6 +28,13 @@ namespace GaldaRa.Tests
             Assert.Equal(new object[] { b }, tree.SelectedNodes.ToArray());
             Assert.Equal(Color.Empty, a.BackColor);
 
+            // the list read, changed and given back stays the selection
+            ArrayList nodes = tree.SelectedNodes;
+            nodes.Add(c);
+            tree.SelectedNodes = nodes;
+            Assert.Equal(new object[] { b, c }, tree.SelectedNodes.ToArray());
+            Assert.Equal(SystemColors.Highlight, c.BackColor);
+
             tree.ClearAllSel();
             Assert.Empty(tree.SelectedNodes);
             Assert.Equal(Color.Empty, b.BackColor);

@@ -154,7 +154,8 @@ namespace GaldaRa.Tests
         [Fact]
         public void ConfigMakesAMulticastFlowOfTheCheckedChannels()
         {
-            WhileConfigOpen("Duo", cfg =>
+            // a device that only transmits
+            WhileConfigOpen("TxA", cfg =>
             {
                 Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 1;
 
@@ -168,6 +169,31 @@ namespace GaldaRa.Tests
                 var flows = Find<ListBox>(cfg, "SndFlowLst");
                 PumpUntil(() => flows.Items.Count == 1);
                 Assert.Equal("Multicast Flow 1:   01,02", flows.Items[0]);
+            });
+        }
+
+        [Fact]
+        public void ConfigFollowsATransmitOnlyDeviceThroughNetworkClearAndReboot()
+        {
+            WhileConfigOpen("TxA", cfg =>
+            {
+                var mode = Find<Label>(cfg, "CurRedundancy");
+
+                DanteConfigForm.SetDanteRedundant(Id("TxA"), 1);
+                PumpUntil(() => mode.Text == "Redundant");
+
+                DanteConfigForm.ClearDanteConfig(Id("TxA"), 0);
+                PumpUntil(() => mode.Text == "Switched");
+
+                // Apply reboots the device; once it is back, the dialog follows it again
+                var devices = Find<ComboBox>(cfg, "DanteDevLst");
+                Find<TabControl>(cfg, "CtrlTabControl").SelectedIndex = 3;
+                WhileOpen<Form>(Find<Button>(cfg, "SetupNetBtn").PerformClick, f => f.Text == "Warning",
+                    warning => warning.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                PumpUntil(() => devices.SelectedIndex < 0);
+                devices.SelectedIndex = devices.Items.IndexOf("TxA");
+                DanteConfigForm.SetDanteRedundant(Id("TxA"), 1);
+                PumpUntil(() => mode.Text == "Redundant");
             });
         }
 

@@ -62,6 +62,20 @@ namespace GaldaRa.Tests
             }
         }
 
+        [Fact]
+        public void ChannelRenameOfATransmitOnlyDeviceReachesTheTransmittersTree()
+        {
+            using (var form = OpenRouteForm())
+            {
+                DanteDevGroup tx = Dev(Tree(form, false), "TxA");
+
+                DanteConfigForm.SetDanteDevRtxName(Id("TxA"), 1, 2, "Vox");
+
+                PumpUntil(() => tx.Controls.OfType<DanteDevChannel>().First(c => c.Channel == 2).Name == "Vox");
+                form.Close();
+            }
+        }
+
         private static DanteDevForm Matrix(Form form, string rx, string tx)
         {
             return Find<Control>(form, "RoutePanel2").Controls.OfType<DanteDevForm>().First(f => f.rxName == rx && f.Name == tx);

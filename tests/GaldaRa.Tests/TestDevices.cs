@@ -100,11 +100,17 @@ namespace GaldaRa.Tests
         // opens a modal window and drives it from inside its own message loop, then closes it
         public static void WhileOpen<T>(Action open, Action<T> drive) where T : Form
         {
+            WhileOpen(open, f => true, drive);
+        }
+
+        // the same for the modal window that the condition picks
+        public static void WhileOpen<T>(Action open, Func<T, bool> which, Action<T> drive) where T : Form
+        {
             Exception error = null;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && which(f));
                 if (form == null) return;
                 timer.Stop();
                 try { drive(form); }
