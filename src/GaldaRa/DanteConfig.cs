@@ -144,12 +144,12 @@ namespace GaldaRa
         {
             int i,nLen;
             StringBuilder chName=new StringBuilder(256);
-            UInt32[] m_IDBuf = new UInt32[325];
+            UInt32[] nIDBuf = new UInt32[325];
 
-            nLen = GetDanteDeviceID(ref m_IDBuf[0], 1300);
+            nLen = GetDanteDeviceID(ref nIDBuf[0], 1300);
             for (i = 0; i < nLen; i++)
             {
-                UInt32 nid = m_IDBuf[i];
+                UInt32 nid = nIDBuf[i];
                 if (nid != 0)
                     m_DevArray.Add(nid);
             }
@@ -1299,12 +1299,12 @@ namespace GaldaRa
         private Boolean CanDelTxMulticast(UInt32 nID, String name)
         {
             int i, j, nLen;
-            Boolean bTrue;
+            Boolean bAffected;
             Boolean OK = true;
-            UInt32 iValue;
-            ArrayList devName = new ArrayList();
+            UInt32 nRxID;
+            ArrayList srcNames = new ArrayList();
             StringBuilder chName = new StringBuilder(256);
-            devName.Clear();
+            srcNames.Clear();
             if (GetDanteDeviceName(nID, chName, (Int32)255) < 1) return false;
             String strQue, strDev;
             strDev = chName.ToString();
@@ -1313,13 +1313,13 @@ namespace GaldaRa
                 j = name.IndexOf(",");
                 if (j > 0)
                 {
-                    devName.Add(name.Substring(0, j) + "@" + strDev);
+                    srcNames.Add(name.Substring(0, j) + "@" + strDev);
                     name = name.Substring(j + 1);
                 }
                 else
                 {
                     if (name.Length > 0)
-                        devName.Add(name + "@" + strDev);
+                        srcNames.Add(name + "@" + strDev);
                     break;
                 }
             }
@@ -1328,30 +1328,30 @@ namespace GaldaRa
             strQue += "The following receivers will be affected:\r\n";
             for (i = 0; i < m_DevArray.Count; i++)
             {
-                iValue = (UInt32)m_DevArray[i];
-                if (iValue == nID) continue;
-                nLen = GetDanteDevRtxNum(iValue, 0);
-                bTrue = false;
+                nRxID = (UInt32)m_DevArray[i];
+                if (nRxID == nID) continue;
+                nLen = GetDanteDevRtxNum(nRxID, 0);
+                bAffected = false;
                 for (j = 0; j < nLen; j++)
                 {
-                    if (bTrue) break;
-                    if (GetRxCh_Subscribe(iValue, j, chName, 250) < 1) continue;
+                    if (bAffected) break;
+                    if (GetRxCh_Subscribe(nRxID, j, chName, 250) < 1) continue;
                     if (chName.Length < 1) continue;
                     strDev = chName.ToString();
-                    foreach (String tName in devName)
+                    foreach (String srcName in srcNames)
                     {
-                        if (tName.Equals(strDev))
+                        if (srcName.Equals(strDev))
                         {
                             //else output information
-                            bTrue = true;
+                            bAffected = true;
                             OK = false;
                             break;
                         }
                     }
                 }
-                if (bTrue)
+                if (bAffected)
                 {
-                    GetDanteDeviceName(iValue, chName, (Int32)255);
+                    GetDanteDeviceName(nRxID, chName, (Int32)255);
                     strQue += "      ";
                     strQue += chName.ToString();
                     strQue += "\r\n";

@@ -315,13 +315,13 @@ namespace GaldaRa
         {
             base.OnMouseMove(e);
 
-            int nChi = e.X / wiGap;
-            int nChj = e.Y / hiGap;
+            int nChOut = e.X / wiGap;
+            int nChIn = e.Y / hiGap;
 
-            if (nFocusIn != nChj || nFocusOut != nChi)
+            if (nFocusIn != nChIn || nFocusOut != nChOut)
             {
-                nFocusIn = nChj;
-                nFocusOut = nChi;
+                nFocusIn = nChIn;
+                nFocusOut = nChOut;
                 this.Invalidate();
 
                 if(pDevGroup != null)

@@ -545,8 +545,8 @@ namespace GaldaRa
 
             pChan.SetChSrcStatus(status);
 
-            int status1 = 0;
-            int status2 = 0;
+            int devStatus = 0;
+            int groupStatus = 0;
             {
                 foreach (DanteChGroup pGroup in m_ChGroupArray)
                 {
@@ -561,21 +561,21 @@ namespace GaldaRa
                 {
                     int sts = pCh.GetChSrcStatus();
 
-                    if (sts > status1) status1 = sts;
+                    if (sts > devStatus) devStatus = sts;
 
-                    if ((pDestGroup != null) && pDestGroup.IsInChGroup(pCh.Channel) && sts > status2)
+                    if ((pDestGroup != null) && pDestGroup.IsInChGroup(pCh.Channel) && sts > groupStatus)
                     {
-                        status2 = sts;
+                        groupStatus = sts;
                     }
 
                 }
 
             }
 
-            nSrcStatus = status1;
+            nSrcStatus = devStatus;
             this.Invalidate();
 
-            if (pDestGroup != null) pDestGroup.SetChSrcStatus(status2);
+            if (pDestGroup != null) pDestGroup.SetChSrcStatus(groupStatus);
         }
 
         private int GetChannelStatus(uint nID, int ch)

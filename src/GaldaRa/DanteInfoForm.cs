@@ -92,20 +92,20 @@ namespace GaldaRa
             {
                 ListViewItem item = new ListViewItem();                       
                 StringBuilder sb = new StringBuilder(256);
-                StringBuilder soft = new StringBuilder(256);
                 StringBuilder firm = new StringBuilder(256);
                 StringBuilder manu = new StringBuilder(256);
                 StringBuilder model = new StringBuilder(256);
+                StringBuilder mid = new StringBuilder(256);
 
                 nNum = GetDanteDeviceName((UInt32)m_DevArray[i], sb, 255);
                 if (nNum > 0)
                 {
                     item.Text = sb.ToString();
                     sb.Clear();
-                    GetDanteVerInfo((UInt32)m_DevArray[i], 255, sb, soft, firm, manu, model);
-                    item.SubItems.Add(soft.ToString());
+                    GetDanteVerInfo((UInt32)m_DevArray[i], 255, sb, firm, manu, model, mid);
+                    item.SubItems.Add(firm.ToString());
                     item.SubItems.Add(sb.ToString());
-                    item.SubItems.Add(manu.ToString());
+                    item.SubItems.Add(model.ToString());
                     TDante_Network p = new TDante_Network();
                     if (GetDanteNetInfo((UInt32)m_DevArray[i], ptrNetBuf, nNetLen) > 0) p = (TDante_Network)Marshal.PtrToStructure(ptrNetBuf, typeof(TDante_Network));
                     if (p.masterSpeed != 0) item.SubItems.Add(MyConvert.IPToString(p.masterIP));

@@ -224,9 +224,9 @@ namespace GaldaRa
 
                 if (GetDanteDevRtxNum(id, 1)>0)  m_TreeSnd.AddDev(id);
 
-                StringBuilder strName = new StringBuilder(nTreeWi);
+                StringBuilder strName = new StringBuilder(256);
 
-                int Ptr = GetDanteDeviceName(id, strName, 255);
+                GetDanteDeviceName(id, strName, 255);
 
                 System.Diagnostics.Debug.WriteLine("CreateDanteTree ID={0} name={1}\n", id, strName.ToString());
             }
