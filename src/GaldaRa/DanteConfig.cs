@@ -156,7 +156,7 @@ namespace GaldaRa
             DanteDevLst.BeginUpdate();
             for(i=0;i<m_DevArray.Count;i++)
             {
-                GetDanteDeviceName((UInt32)m_DevArray[i], chName, (Int32)255);
+                GetDanteDeviceName((UInt32)m_DevArray[i], chName, 255);
                 DanteDevLst.Items.Add(chName.ToString());
             }
             DevName.Text = "";
@@ -164,7 +164,7 @@ namespace GaldaRa
             for (i = 0; i < m_DevArray.Count; i++)
             {
                 UInt32 nid = (UInt32)m_DevArray[i];
-                GetDanteDeviceName(nid, chName, (Int32)255);
+                GetDanteDeviceName(nid, chName, 255);
                 String name=chName.ToString();
                 TreeNode node = SndChTree.Nodes.Add(name);
                 //This process is mainly used to display
@@ -197,7 +197,7 @@ namespace GaldaRa
             if (i >= 0 && i < m_DevArray.Count)
             {
                 nID = (UInt32)m_DevArray[i];
-                devName = DanteDevLst.SelectedItem.ToString(); ;
+                devName = DanteDevLst.SelectedItem.ToString();
             }
             DevName.Text = devName;
             //clear the current display
@@ -224,12 +224,12 @@ namespace GaldaRa
                         lv.SubItems.Add("");
                         lv.SubItems.Add("");
                         lv.SubItems.Add("");
-                        ListViewItem x = RcvChList.Items.Add(lv);
+                        RcvChList.Items.Add(lv);
                         //Receiving Channel Connect
                         j = GetRxCh_Subscribe(nID, i, pBuf, 250);
                         if (j > 1 && j == pBuf.Length)
                         {
-                            x.SubItems[2].Text = pBuf.ToString();
+                            lv.SubItems[2].Text = pBuf.ToString();
                         }
                         //Receiving channel status
                         j = GetRxCh_Status(nID, i);
@@ -279,7 +279,7 @@ namespace GaldaRa
             //Network Parameters
             if (nID != 0)
             {
-                int nNetSize = (int)System.Runtime.InteropServices.Marshal.SizeOf(typeof(TDante_Network));		
+                int nNetSize = Marshal.SizeOf(typeof(TDante_Network));
                 IntPtr pNet = Marshal.AllocHGlobal(nNetSize);
                 GetDanteNetInfo(nID, pNet, nNetSize);
                 TDante_Network DanteNet = (TDante_Network)Marshal.PtrToStructure(pNet, typeof(TDante_Network));
@@ -319,7 +319,7 @@ namespace GaldaRa
                 }
                 //Sample Rate
                 SampleRate.Items.Clear();
-                SampleRate.Items.Add(((UInt32)(DanteNet.samplerate / 1000)).ToString() + "k");
+                SampleRate.Items.Add((DanteNet.samplerate / 1000).ToString() + "k");
                 SampleRate.SelectedIndex = 0;
                 SampleRate.Enabled = false;
             }
@@ -400,7 +400,7 @@ namespace GaldaRa
                 SndFlowLst.Items.Add(name);
                 ++k;
             }
-            m_unicast.Text = ((Int32)(nFlow - k)).ToString();
+            m_unicast.Text = (nFlow - k).ToString();
             m_multicast.Text = k.ToString();
         }
 
@@ -513,13 +513,11 @@ namespace GaldaRa
         {
             int i = DanteDevLst.SelectedIndex;
             UInt32 nID;
-            ListViewItem lv;
             int nRxCh;
             if (i < 0 || i >= m_DevArray.Count) return;
             nID = (UInt32)m_DevArray[i];
-            foreach (ListViewItem tv in RcvChList.SelectedItems)
+            foreach (ListViewItem lv in RcvChList.SelectedItems)
             {
-                lv = tv;
                 nRxCh = lv.Index;
                 if (nRxCh >= 0)
                 {
@@ -707,7 +705,7 @@ namespace GaldaRa
                 return;
             
             nID = (UInt32)m_DevArray[i];
-            nNetSize = (int)System.Runtime.InteropServices.Marshal.SizeOf(typeof(TDante_Network));		
+            nNetSize = Marshal.SizeOf(typeof(TDante_Network));
             DanteNet.masterStatic = (UInt32)(radioPrimary01.Checked ? 0 : 1);
             DanteNet.masterIP = IPStringToUInt32(IPAddr01.Text);
             DanteNet.masterMask = IPStringToUInt32(NetMask01.Text);
@@ -740,7 +738,7 @@ namespace GaldaRa
             }
             if (nID != 0)
             {
-                int nNetSize = (int)System.Runtime.InteropServices.Marshal.SizeOf(typeof(TDante_Network));		
+                int nNetSize = Marshal.SizeOf(typeof(TDante_Network));
                 IntPtr pNet = Marshal.AllocHGlobal(nNetSize);
                 GetDanteNetInfo(nID, pNet, nNetSize);
                 TDante_Network DanteNet = (TDante_Network)Marshal.PtrToStructure(pNet, typeof(TDante_Network));
@@ -812,7 +810,7 @@ namespace GaldaRa
             int key = Redundant.SelectedIndex;
             if (key >= 0)
             {
-                nNetSize = (int)System.Runtime.InteropServices.Marshal.SizeOf(typeof(TDante_Network));		
+                nNetSize = Marshal.SizeOf(typeof(TDante_Network));
                 pNet = Marshal.AllocHGlobal(nNetSize);
                 GetDanteNetInfo(nID, pNet, nNetSize);
                 DanteNet = (TDante_Network)Marshal.PtrToStructure(pNet, typeof(TDante_Network));
@@ -854,7 +852,7 @@ namespace GaldaRa
                 key = System.Convert.ToInt16(curEN.Substring(4));
                 if (key > 0)
                 {
-                    nNetSize = (int)System.Runtime.InteropServices.Marshal.SizeOf(typeof(TDante_Network));		
+                    nNetSize = Marshal.SizeOf(typeof(TDante_Network));
                     pNet = Marshal.AllocHGlobal(nNetSize);
                     GetDanteNetInfo(nID, pNet, nNetSize);
                     DanteNet = (TDante_Network)Marshal.PtrToStructure(pNet, typeof(TDante_Network));
@@ -886,7 +884,7 @@ namespace GaldaRa
             if (nID == 0) return;
             DevHaveDeleted(nID);
             chName = new StringBuilder(256);
-            if (GetDanteDeviceName(nID, chName, (Int32)255) <= 0) return;
+            if (GetDanteDeviceName(nID, chName, 255) <= 0) return;
             m_DevArray.Add(nID);
             DanteDevLst.Items.Add(chName.ToString());
             TreeNode node = SndChTree.Nodes.Add(chName.ToString());
@@ -919,7 +917,7 @@ namespace GaldaRa
         public void DevChNameChanged(UInt32 nID)
         {
             StringBuilder chName = new StringBuilder(256);
-            GetDanteDeviceName(nID, chName, (Int32)255);
+            GetDanteDeviceName(nID, chName, 255);
             String devName = chName.ToString();
             foreach (TreeNode node in SndChTree.Nodes)
             {
@@ -1077,7 +1075,7 @@ namespace GaldaRa
             //Get sourse device index number
             for (i = 0; i < SndChTree.Nodes.Count; i++)
             {
-                if (devName.Equals((String)SndChTree.Nodes[i].Text))
+                if (devName.Equals(SndChTree.Nodes[i].Text))
                     break;
             }
             nDevLen = i;
@@ -1090,7 +1088,7 @@ namespace GaldaRa
                 j = System.Convert.ToInt32(strItem.Substring(0, nIdx));
                 for (nDevNo = 0; nDevNo < SndChTree.Nodes.Count; nDevNo++)
                 {
-                    if (tmpStr.Equals((String)SndChTree.Nodes[nDevNo].Text))
+                    if (tmpStr.Equals(SndChTree.Nodes[nDevNo].Text))
                         break;
                 }
                 if ((nDevLen < nDevNo) || ((nDevLen == nDevNo) && (chno < j)))
@@ -1305,7 +1303,7 @@ namespace GaldaRa
             ArrayList srcNames = new ArrayList();
             StringBuilder chName = new StringBuilder(256);
             srcNames.Clear();
-            if (GetDanteDeviceName(nID, chName, (Int32)255) < 1) return false;
+            if (GetDanteDeviceName(nID, chName, 255) < 1) return false;
             String strQue, strDev;
             strDev = chName.ToString();
             for (i = 0; i < 256; i++)
@@ -1351,7 +1349,7 @@ namespace GaldaRa
                 }
                 if (bAffected)
                 {
-                    GetDanteDeviceName(nRxID, chName, (Int32)255);
+                    GetDanteDeviceName(nRxID, chName, 255);
                     strQue += "      ";
                     strQue += chName.ToString();
                     strQue += "\r\n";

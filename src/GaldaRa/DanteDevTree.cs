@@ -60,7 +60,7 @@ namespace GaldaRa
                     if(pRouteForm!=null && !bDanteRcv)   pRouteForm.MoveDevFormX(p.Name,p.Location.X, p.GetDevGroupExtend());
                 }
             }
-            if (pRouteForm != null) pRouteForm.OnTreeSizeChanged(bDanteRcv, (int)x);    // 获得全部宽度, 用于控制滚动
+            if (pRouteForm != null) pRouteForm.OnTreeSizeChanged(bDanteRcv, x);    // 获得全部宽度, 用于控制滚动
         }
 
         public void UpdateChSrcStatus()
@@ -98,7 +98,7 @@ namespace GaldaRa
             for(i=0;i<nChannelNum;i++)
             {
                 sb.Clear();
-                nNum = GetDanteDevRtxName(nID, nTx, i, sb, 250);
+                GetDanteDevRtxName(nID, nTx, i, sb, 250);
                 pDev.AddChannel(i, sb.ToString());
             }
 
@@ -294,13 +294,13 @@ namespace GaldaRa
         public int GetChNoFromName(UInt32 nID, String chname)
         {
             StringBuilder sb = new StringBuilder(256);
-            int nChannelNum, i, nNum;
+            int nChannelNum, i;
             nChannelNum = GetDanteDevRtxNum(nID, 1);
             for (i=0;i<nChannelNum;i++)
             {
-                nNum = GetDanteDevRtxName(nID, 1, i, sb, 250);
+                GetDanteDevRtxName(nID, 1, i, sb, 250);
                 if (chname == sb.ToString()) return i ;
-                nNum = GetDanteDevTxOriginName(nID, i, sb, 250);
+                GetDanteDevTxOriginName(nID, i, sb, 250);
                 if (chname == sb.ToString()) return i;
             }
              return -1;

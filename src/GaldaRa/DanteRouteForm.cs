@@ -498,8 +498,7 @@ namespace GaldaRa
 
         private void InfoButton_Click(object sender, EventArgs e)
         {
-            DanteInfoForm InfoForm = null;
-            InfoForm = new DanteInfoForm();
+            DanteInfoForm InfoForm = new DanteInfoForm();
 
             InfoForm.StartPosition = FormStartPosition.CenterParent;
             InfoForm.ShowDialog();
@@ -508,8 +507,7 @@ namespace GaldaRa
 
         private void StatusButton_Click(object sender, EventArgs e)
         {
-            DanteStatusForm StatusForm = null;
-            StatusForm = new DanteStatusForm();
+            DanteStatusForm StatusForm = new DanteStatusForm();
 
             StatusForm.StartPosition = FormStartPosition.CenterParent;
             StatusForm.ShowDialog();
